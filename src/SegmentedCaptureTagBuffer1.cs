@@ -184,10 +184,11 @@ namespace Agilent.SAPhysics.IQPairs
 
         public object Clone()
         {
-            // A shallow copy is enough since every field is a value type, but
-            // m_SegmentedCaptureTagBuffer1 in the copy still points at the source object.
-            object tmpClone = this.MemberwiseClone();
-            return tmpClone as SegmentedCaptureTagBuffer;
+            // A shallow copy is enough since every field is a value type; MemberwiseClone skips
+            // the constructors, so the copy's self-reference is set to the copy here.
+            SegmentedCaptureTagBuffer tmpClone = (SegmentedCaptureTagBuffer)this.MemberwiseClone();
+            tmpClone.m_SegmentedCaptureTagBuffer1 = tmpClone;
+            return tmpClone;
         }
 
         public SegmentedCaptureTagBuffer()

@@ -111,6 +111,17 @@ namespace Agilent.SAPhysics.IQPairs.Tests
         }
 
         [Fact]
+        public void CloneIsEqualAndChangesOnlyItself()
+        {
+            SegmentedCaptureTagBuffer tag = MakeTag();
+            SegmentedCaptureTagBuffer copy = (SegmentedCaptureTagBuffer)tag.Clone();
+            Assert.Equal(tag, copy);
+            copy.SegmentedCaptureTagBuffer1.StartSample = 77;
+            Assert.Equal(77, copy.StartSample);
+            Assert.Equal(MakeTag(), tag);
+        }
+
+        [Fact]
         public void InterfaceAttributesGiveDefaultsAndClassName()
         {
             Type type = typeof(ISegmentedCaptureTagBuffer1);
