@@ -168,7 +168,7 @@ namespace Agilent.SAPhysics.IQPairs
 
         public override string ToString()
         {
-            System.Text.StringBuilder retval = new System.Text.StringBuilder();
+            StringBuilder retval = new StringBuilder();
  
 
             // Writes one "Name=value" line per property, matching the names
